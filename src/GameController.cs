@@ -62,6 +62,7 @@ public class GameController : MonoBehaviour
         {
             Destroy(gameObject);
             gameOver = true;
+            resetHud();
             Application.LoadLevel("GameOverorWin");
         }
 		
