@@ -107,7 +107,9 @@ namespace UnityEngine
 		{
 			var colliders = new List<Collider>();
 			foreach (GameObject o in objects)
-				colliders.AddRange(o.components.FindAll(component => component is Collider && !component.dead).ConvertAll(component => (Collider)component));
+				foreach (Component component in o.components)
+					if (component is Collider collider && !collider.dead)
+						colliders.Add(collider);
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)

@@ -199,8 +199,11 @@ namespace UnityEngine
 			get
 			{
 				foreach (GameObject o in Engine.objects)
-					if (o.GetComponent<Camera>() != null)
-						return o.GetComponent<Camera>();
+				{
+					Camera camera = o.GetComponent<Camera>();
+					if (camera != null)
+						return camera;
+				}
 				return null;
 			}
 		}
