@@ -17,6 +17,7 @@ public class GameTests
 		GameController.gameOver = false;
 		Load.pilotName = string.Empty;
 		Engine.quit = false;
+		Engine.horizontal = 0;
 		Scenes.Register();
 	}
 
@@ -67,10 +68,12 @@ public class GameTests
 
 	static Transform Ship => GameObject.FindWithTag("player").transform;
 
-	static GameObject FirstAlienLaser()
+	// The lowest alien laser, once one has fallen well below the swarm, where no new one meets the ship with it.
+	static GameObject LowestAlienLaser()
 	{
-		Until(() => Tagged("alienlaser").Count > 0, 15);
-		return Tagged("alienlaser").Single();
+		Func<GameObject> lowest = () => Tagged("alienlaser").OrderBy(o => o.transform.position.y).FirstOrDefault();
+		Until(() => lowest()?.transform.position.y < 5, 16);
+		return lowest();
 	}
 
 	[Fact]
@@ -172,7 +175,7 @@ public class GameTests
 		Ship.position = new Vector3(-25, -15, 0);
 		Run(0.9f);
 		Assert.Empty(Tagged("alienlaser"));
-		GameObject laser = FirstAlienLaser();
+		GameObject laser = LowestAlienLaser();
 		Ship.position = laser.transform.position - new Vector3(0, 3, 0);
 		Until(() => !Engine.objects.Contains(laser), 0.3f);
 		Assert.Equal(99, GameController.playerHealth);
@@ -189,9 +192,10 @@ public class GameTests
 		Assert.Null(Named("shield"));
 		ShieldController.shieldHealth = 3;
 		Open("Play");
+		Ship.position = new Vector3(-25, -15, 0);
 		Press("s");
 		Transform shield = Named("shield").transform;
-		GameObject laser = FirstAlienLaser();
+		GameObject laser = LowestAlienLaser();
 		Ship.position = laser.transform.position - new Vector3(0, 5, 0);
 		Engine.Frame();
 		Assert.Equal(Ship.position.x, shield.position.x, 3);
