@@ -215,7 +215,7 @@ public class GameTests
 		Ship.position = new Vector3(-25, -15, 0);
 		float start = Time.time;
 		var drops = new List<GameObject>();
-		void Step()
+		void FrameNotingDrops()
 		{
 			Engine.Frame();
 			drops.AddRange(Engine.objects.FindAll(o => o.name == "power-up" && !drops.Contains(o)));
@@ -224,15 +224,15 @@ public class GameTests
 		{
 			int count = drops.Count;
 			while (drops.Count == count)
-				Step();
+				FrameNotingDrops();
 			drops[count].GetComponent<PowerUpDropController>().percentDrop = percentDrop;
 			Ship.position = new Vector3(drops[count].transform.position.x, 17, 0);
 			for (int frame = 0; frame < 20; frame++)
-				Step();
+				FrameNotingDrops();
 			return drops[count];
 		}
 		for (int frame = 0; frame < 200; frame++)
-			Step();
+			FrameNotingDrops();
 		Assert.InRange(Named("power-up carrier").transform.position.x, 13, 15);
 		Assert.DoesNotContain(Catch(100), Engine.objects);
 		Assert.Equal(6, ShieldController.shieldHealth);
@@ -240,7 +240,7 @@ public class GameTests
 		Assert.Equal(110, GameController.playerHealth);
 		Ship.position = new Vector3(-25, -15, 0);
 		while (Time.time - start < 64)
-			Step();
+			FrameNotingDrops();
 		Assert.Equal(6, drops.Count);
 		Assert.Null(Named("power-up"));
 	}
