@@ -88,16 +88,13 @@ public class GameController : MonoBehaviour
                     Application.LoadLevel("Load");
                 }
             }
-            else
+            if (playerHealth <= 0)
             {
-                if (playerHealth <= 0)
-                {
-                    gameOver = true;
-                    // Reset runs before the scene change so Retry starts again from level 1.
-                    resetHud();
-                    Application.LoadLevel("GameOverorWin");
-                } 
-            }
+                gameOver = true;
+                // Reset runs before the scene change so Retry starts again from level 1.
+                resetHud();
+                Application.LoadLevel("GameOverorWin");
+            } 
             
 			//Boss Death
 			if (bossHealth <=0){

@@ -21,9 +21,8 @@ public class ShieldController : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        // The check is only for exactly zero, and shieldHealth is static, so power-ups caught
-        // later still raise it for every shield.
-        if (shieldHealth == 0)
+        // shieldHealth is static, so power-ups caught later still raise it for every shield.
+        if (shieldHealth <= 0)
         {
             Destroy(gameObject);
         }

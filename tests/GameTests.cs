@@ -290,16 +290,13 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LossOnLevelOneShowsAtTheNextPlayAndRetryStartsAFreshRun()
+	public void LossOnLevelOneShowsAtOnceAndRetryStartsAFreshRun()
 	{
 		GameController.score = 5;
 		ShieldController.shieldHealth = 1;
 		Open("Play");
 		GameController.playerHealth = 0;
-		foreach (GameObject alien in Tagged("enemy"))
-			Object.Destroy(alien);
-		Until(() => Engine.gui.Contains("Controls"), 1);
-		Press("space");
+		Step();
 		Assert.Contains("You Lost", Engine.gui);
 		Click("Retry");
 		Assert.Equal(new[] { "Health: 100", "Score: 0", "Shield: 3", "Shots: 0", "Missed: 0", "Level: 1" }, Engine.gui.Take(6));
