@@ -35,7 +35,7 @@ public class PlayerController : MonoBehaviour
 			ShieldOn = true;
 		}
 		if(Input.GetKeyDown (ShieldKeyInput) && ShieldOn == true){
-			Transform shieldmesh = (Transform)Instantiate(ShieldMesh, transform.position, transform.rotation);
+			Transform shieldmesh = Instantiate(ShieldMesh, transform.position, transform.rotation);
 			shieldmesh.transform.parent = gameObject.transform;
 			ShieldOn = false;
 		}
