@@ -11,10 +11,9 @@ public class AlienController : MonoBehaviour
 
 	public void  Start ()
 	{
-		float shootdelay = 0;
 		// Each alien picks one interval between 1 and 15 seconds as both its first delay and its
 		// repeat period, so shots stay staggered.
-		shootdelay = Random.Range (1.0f, 15.0f); 
+		float shootdelay = Random.Range (1.0f, 15.0f); 
 		InvokeRepeating ("shootlaser", shootdelay, shootdelay);
 	}
 	

@@ -14,9 +14,8 @@ public class BossController : MonoBehaviour
 	
 		
 	public void moveDown() {
-		float pos = transform.position.y-1; 
 		Vector3 newPosition = transform.position;
-		newPosition.y = pos;
+		newPosition.y = transform.position.y-1;
 		transform.position = newPosition;	 
 	}
 	
@@ -28,8 +27,7 @@ public class BossController : MonoBehaviour
 	}	
 	public IEnumerator Start()
 	{
-		float shootdelay = 0;
-		shootdelay = Random.Range (0.7f, 2.0f); 
+		float shootdelay = Random.Range (0.7f, 2.0f); 
 		// One interval between 0.7 and 2 seconds is both the first delay and the repeat period.
 		InvokeRepeating("shootlaser", shootdelay, shootdelay);
 		  int counter = 0;
@@ -56,7 +54,6 @@ public class BossController : MonoBehaviour
 	
 	public void Update()
 	{	
-		bool d= true;
         if (GameController.bossHealth <=0)  {
         	bomb();
         }
@@ -74,10 +71,10 @@ public class BossController : MonoBehaviour
 			touchedleftwall = false;
             transform.Translate(Vector3.right * 10 * Time.deltaTime);
 		}
-		if (touchedrightwall == d) {
+		if (touchedrightwall == true) {
             transform.Translate(Vector3.left * 10 * Time.deltaTime);
 		}
-		if (touchedleftwall == d)
+		if (touchedleftwall == true)
 		{
 			touchedrightwall = false;
             transform.Translate(Vector3.right * 10 * Time.deltaTime);

@@ -77,8 +77,7 @@ public class GameController : MonoBehaviour
             shotsMissed = shotsFired - score;
             if (levelsPlayed < 6)
             {
-                int numberOfAliens;
-                numberOfAliens = GameObject.FindGameObjectsWithTag("enemy").Length;
+                int numberOfAliens = GameObject.FindGameObjectsWithTag("enemy").Length;
                 if (numberOfAliens == 0)
                 {
                     // A cleared wave raises the level and adds an alien row, then returns to Load,

@@ -6,7 +6,7 @@ public class PowerUpDropController : MonoBehaviour
 {
     public float percentDrop;
     [NonSerialized]
-    public static bool ShieldTrigger = new bool();
+    public static bool ShieldTrigger;
 
     public PowerUpDropController()
     {

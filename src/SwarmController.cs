@@ -33,7 +33,6 @@ public class SwarmController : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool k = true;
         if (GameController.levelsPlayed == 6)
         {
             // FindWithTag returns a single object, so each frame at most one enemy is destroyed.
@@ -54,11 +53,11 @@ public class SwarmController : MonoBehaviour
             this.touchedleftwall = false;
             transform.Translate((Vector3.right * 5f) * Time.deltaTime);
         }
-        if (touchedrightwall == k)
+        if (touchedrightwall == true)
         {
             transform.Translate((Vector3.left * 5f) * Time.deltaTime);
         }
-        if (this.touchedleftwall == k)
+        if (this.touchedleftwall == true)
         {
             this.touchedrightwall = false;
             transform.Translate((Vector3.right * 5f) * Time.deltaTime);
@@ -73,11 +72,10 @@ public class SwarmController : MonoBehaviour
             {
                 for (int j = 0; j < cols; j++)
                 {
-                    Rigidbody newALien = null;
                     // Columns are spaced 2 units apart starting at world x 0, not at the swarm's
                     // x. Rows are 1 unit apart below the swarm; for example, row 2, column 3
                     // spawns at (6, y-2, 1).
-                    newALien = UnityEngine.Object.Instantiate(this.alien, new Vector3(j * 2, transform.position.y - i, 1), Quaternion.identity);
+                    Rigidbody newALien = UnityEngine.Object.Instantiate(this.alien, new Vector3(j * 2, transform.position.y - i, 1), Quaternion.identity);
                     // Parenting makes the aliens follow the swarm's drift and steps.
                     newALien.transform.parent = transform;
                 }
@@ -87,14 +85,11 @@ public class SwarmController : MonoBehaviour
 
     public virtual void moveDown()
     {
-        Vector3 move;
-        float y;
-        move = this.transform.position;
+        Vector3 move = this.transform.position;
         // Lowers the swarm by one unit; the position is a struct copy, so it has to be written
         // back.
-        y = move.y = this.transform.position.y - 1;
-        Vector3 move2;
-        this.transform.position = move2 = move;
+        move.y = this.transform.position.y - 1;
+        this.transform.position = move;
     }
 
     public virtual void Main()
