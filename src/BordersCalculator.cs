@@ -26,29 +26,29 @@ public class BordersCalculator : MonoBehaviour
 		topmost = Camera.main.ScreenToWorldPoint (new Vector3(0,Screen.height, 0)).y;
 	}
 	
-	public static  void  EnableBorders ( Transform  @object  )
+	public static  void  EnableBorders ( Transform  target  )
 	{
         // Wraps rather than clamps: leaving past one edge moves the object to the opposite edge.
         // Each check sees the position the previous check may have changed.
-        if(!(@object.position.x >= leftmost)) {
-			Vector3 pos = @object.position;
+        if(!(target.position.x >= leftmost)) {
+			Vector3 pos = target.position;
 			pos.x = rightmost;
-			@object.position = pos;
+			target.position = pos;
 		}
-		if(!(@object.position.x <= rightmost)) {
-			Vector3 pos2 = @object.position;
-			pos2.x = leftmost;
-			@object.position = pos2;
+		if(!(target.position.x <= rightmost)) {
+			Vector3 pos = target.position;
+			pos.x = leftmost;
+			target.position = pos;
 		}
-		if(!(@object.position.y <= topmost)) {
-			Vector3 pos3 = @object.position;
-			pos3.y = bottommost;
-			@object.position = pos3;
+		if(!(target.position.y <= topmost)) {
+			Vector3 pos = target.position;
+			pos.y = bottommost;
+			target.position = pos;
 		}
-		if(!(@object.position.y >= bottommost)) {
-			Vector3 pos4 = @object.position;
-			pos4.y = topmost;
-			@object.position = pos4;
+		if(!(target.position.y >= bottommost)) {
+			Vector3 pos = target.position;
+			pos.y = topmost;
+			target.position = pos;
 		}
 	}
 }

@@ -54,14 +54,14 @@ public class PlayerController : MonoBehaviour
 			transform.position = pos; 
 		}	
 		if(!(transform.position.x <= BordersCalculator.rightmost-adjust)) { 
-			Vector3 pos2 = transform.position;
-			pos2.x = BordersCalculator.rightmost-adjust;
-			transform.position = pos2; 
+			Vector3 pos = transform.position;
+			pos.x = BordersCalculator.rightmost-adjust;
+			transform.position = pos; 
 		}		
 
 
 		// At full axis input the ship moves 10 units per second.
-		float intX = Input.GetAxis("Horizontal") * 10 * Time.deltaTime;	
-		transform.Translate(intX, 0,0);
+		float moveX = Input.GetAxis("Horizontal") * 10 * Time.deltaTime;	
+		transform.Translate(moveX, 0,0);
 	}
 }

@@ -75,9 +75,9 @@ public class SwarmController : MonoBehaviour
                     // Columns are spaced 2 units apart starting at world x 0, not at the swarm's
                     // x. Rows are 1 unit apart below the swarm; for example, row 2, column 3
                     // spawns at (6, y-2, 1).
-                    Rigidbody newALien = UnityEngine.Object.Instantiate(this.alien, new Vector3(j * 2, transform.position.y - i, 1), Quaternion.identity);
+                    Rigidbody newAlien = UnityEngine.Object.Instantiate(this.alien, new Vector3(j * 2, transform.position.y - i, 1), Quaternion.identity);
                     // Parenting makes the aliens follow the swarm's drift and steps.
-                    newALien.transform.parent = transform;
+                    newAlien.transform.parent = transform;
                 }
             }
         }
